@@ -23,7 +23,7 @@ public class PlayVideo_Lite : MonoBehaviour
 
 	private Coroutine removeCoroutine;
 
-	void Start()
+	void OnEnable()
     {
     	Screen.orientation = ScreenOrientation.LandscapeLeft;
     	removeCoroutine = StartCoroutine(RemoveAfterSeconds(3, videoPanel));
@@ -50,6 +50,7 @@ public class PlayVideo_Lite : MonoBehaviour
             videoPlayer.Stop();
             videoCanvas.gameObject.SetActive(false);
             TrackerManager.Instance.GetTracker<ObjectTracker>().Start();
+            Screen.orientation = ScreenOrientation.AutoRotation;
             menuCanvas.gameObject.SetActive(true);
             videoPlayer.gameObject.SetActive(false);
         }
