@@ -94,7 +94,6 @@ public static class Scenes
                 Wire(playVideo, new { player });
                 VideoCanvas(playVideo, menuCanvas, playVideo.HideVideoCanvas, playVideo.PlayPause);
             }
-            Wire(modalPanel, new { menuCanvas });
         }
         else
         {
@@ -105,9 +104,9 @@ public static class Scenes
             loading.sprite = new Sprite { name = "carregando" };
             loading.gameObject.AddComponent<SimpleLoading>();
             Wire(playVideo, new { videoPlayer, loading });
-            Wire(modalPanel, new { videoPlayer, videoCanvas = videoCanvas.GetComponent<Canvas>(), menuCanvas });
+            Wire(modalPanel, new { videoPlayer, videoCanvas = videoCanvas.GetComponent<Canvas>() });
         }
-        Wire(modalPanel, new { title, description, videoButton, okButton, modalPanelObject });
+        Wire(modalPanel, new { title, description, videoButton, okButton, modalPanelObject, menuCanvas });
     }
 
     static GameObject Obj(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
