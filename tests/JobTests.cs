@@ -111,6 +111,15 @@ public class JobTests
         Run("tap Menu", "tap Teclados");
         Assert.True(Shown("Check_Notebook"));
         Assert.False(Shown("Check_ABNT"));
+
+        //Escolhido sem terminar o onboarding: no recomeço só o check salvo fica, sem o fantasma
+        PlayerPrefs.DeleteAll();
+        Player.Load(0);
+        Run("tap Proximo", "tap Notebook");
+        Player.Load(0);
+        Run("tap Proximo");
+        Assert.True(Shown("Check_Notebook"));
+        Assert.False(Shown("Check_Fantasma"));
     }
 
     [Fact]

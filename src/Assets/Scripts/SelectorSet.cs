@@ -15,7 +15,7 @@ public class SelectorSet : MonoBehaviour
 
         if (PlayerPrefs.GetString("ActiveTarget") == targetName) {
             oldCheck = GameObject.FindWithTag("Check");
-            if (ReferenceEquals(oldCheck, newCheck)) {
+            if (oldCheck != null) {
                 oldCheck.gameObject.SetActive(false);
             }
             oldTarget = GameObject.FindWithTag("Target");
