@@ -39,7 +39,7 @@ public class PlayVideo : MonoBehaviour
     {
         if (player.isPlaying) {
         	SetCurrentTime();
-            playHeadMover.MovePlayHead(CalculatePlayedPfraction());
+            playHeadMover.MovePlayHead(CalculatePlayedFraction());
         }
 
         if (player.isPrepared) {
@@ -133,7 +133,7 @@ public class PlayVideo : MonoBehaviour
     }
 
     //Calcula o tanto que a barra do vídeo deve percorrer
-    double CalculatePlayedPfraction() {
+    double CalculatePlayedFraction() {
         double playedFraction = (double) player.frame / (double) player.frameCount;
         return playedFraction;
     }

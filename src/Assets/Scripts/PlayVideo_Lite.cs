@@ -33,7 +33,7 @@ public class PlayVideo_Lite : MonoBehaviour
     {
         if (videoPlayer.isPlaying) {
         	SetCurrentTime();
-            playHeadMover.MovePlayHead(CalculatePlayedPfraction());
+            playHeadMover.MovePlayHead(CalculatePlayedFraction());
         }
 
         if (videoPlayer.isPrepared) {
@@ -111,7 +111,7 @@ public class PlayVideo_Lite : MonoBehaviour
         totalSeconds.text = s;
     }
 
-    double CalculatePlayedPfraction() {
+    double CalculatePlayedFraction() {
         double playedFraction = (double) videoPlayer.frame / (double) videoPlayer.frameCount;
         return playedFraction;
     }
