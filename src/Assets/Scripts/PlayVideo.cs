@@ -117,7 +117,7 @@ public class PlayVideo : MonoBehaviour
 
     //Define o texto do tempo total no objeto do canvas
     void SetTotalTime () {
-        double totalSecs = (float)player.frameCount / player.frameRate;
+        double totalSecs = player.frameCount / player.frameRate;
 
         Debug.Log(totalSecs);
 
@@ -134,8 +134,7 @@ public class PlayVideo : MonoBehaviour
 
     //Calcula o tanto que a barra do vídeo deve percorrer
     double CalculatePlayedFraction() {
-        double playedFraction = (double) player.frame / (double) player.frameCount;
-        return playedFraction;
+        return (double) player.frame / player.frameCount;
     }
 
     //Termina o vídeo

@@ -100,7 +100,7 @@ public class PlayVideo_Lite : MonoBehaviour
     }
 
     void SetTotalTime () {
-        double totalSecs = (float)videoPlayer.frameCount / videoPlayer.frameRate;
+        double totalSecs = videoPlayer.frameCount / videoPlayer.frameRate;
 
         TimeSpan totalSecondsTimespan = TimeSpan.FromSeconds(totalSecs);
 
@@ -112,8 +112,7 @@ public class PlayVideo_Lite : MonoBehaviour
     }
 
     double CalculatePlayedFraction() {
-        double playedFraction = (double) videoPlayer.frame / (double) videoPlayer.frameCount;
-        return playedFraction;
+        return (double) videoPlayer.frame / videoPlayer.frameCount;
     }
 
     public void Terminate(VideoPlayer vp) {
