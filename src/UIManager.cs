@@ -15,18 +15,18 @@ public class UIManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        foreach (GameObject i in GameObject.FindGameObjectsWithTag("Target"))
+        foreach (GameObject target in GameObject.FindGameObjectsWithTag("Target"))
         {
-            allTargets.Add(i);
+            allTargets.Add(target);
         }
 
         targetName = PlayerPrefs.GetString("ActiveTarget");
         activeTarget = GameObject.Find(targetName);
 
         allTargets.Remove(activeTarget);
-        foreach (GameObject i in allTargets)
+        foreach (GameObject target in allTargets)
         {
-            i.SetActive(false);
+            target.SetActive(false);
         }
 
         ghostCheck.gameObject.SetActive(false);
