@@ -9,7 +9,7 @@ using Xunit;
 //O estado do motor é estático: um teste de cada vez
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-//Um teste por tarefa de ../shared/JOBS.md, na cena do exemplo, dirigida como o exemplo a dirige
+//Um teste por tarefa do app, na cena do exemplo, dirigida como o exemplo a dirige
 public class JobTests
 {
     static ObjectTracker Tracker { get { return TrackerManager.Instance.GetTracker<ObjectTracker>(); } }
@@ -57,7 +57,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_OnboardingRunsOnceAndSavesIt()
+    public void OnboardingRunsOnceAndSavesIt()
     {
         Assert.True(Shown("Boas_Vindas"));
         Assert.Equal(new[] { "Teclado_Fantasma" }, Keyboards());
@@ -77,7 +77,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_MenuOpensClosesAndItsPanelsGoBackToAR()
+    public void MenuOpensClosesAndItsPanelsGoBackToAR()
     {
         Onboard();
         Run("tap Menu");
@@ -95,7 +95,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_ChosenKeyboardIsSavedAndBroughtBack()
+    public void ChosenKeyboardIsSavedAndBroughtBack()
     {
         Onboard();
         Run("tap Menu", "tap Teclados");
@@ -123,7 +123,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_KeyOpensItsExplanation()
+    public void KeyOpensItsExplanation()
     {
         Onboard();
         Run("tap shift");
@@ -138,7 +138,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_VideoPlaysInLandscapeUntilBackOrItsEnd()
+    public void VideoPlaysInLandscapeUntilBackOrItsEnd()
     {
         Onboard();
         Run("tap ctrl", "tap Video");
@@ -182,7 +182,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_LiteKeyOpensItsExplanationAndSetsTheUrl()
+    public void LiteKeyOpensItsExplanationAndSetsTheUrl()
     {
         Player.Load(1);
         Onboard();
@@ -198,7 +198,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_StreamedVideoLoadsPlaysInLandscapeAndGoesBack()
+    public void StreamedVideoLoadsPlaysInLandscapeAndGoesBack()
     {
         Player.Load(1);
         Onboard();
@@ -223,7 +223,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_FontSizeIsSetAndKept()
+    public void FontSizeIsSetAndKept()
     {
         Onboard();
         Run("tap Menu", "tap Configuracoes", "slide 30");
@@ -237,7 +237,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_MenuLoadsTheOtherScene()
+    public void MenuLoadsTheOtherScene()
     {
         Onboard();
         Run("tap Menu", "tap Versao_Lite");
